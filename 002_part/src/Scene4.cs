@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Facebook.MiniJSON;
 using System.Collections.Generic;
 using System.IO;
 
