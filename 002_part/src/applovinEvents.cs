@@ -22,7 +22,7 @@ public class applovinEvents : MonoBehaviour {
 		// Matches by substring, so the DISPLAYEDINTER branch runs for any event text containing
 		// it.
 		if(ev.Contains("DISPLAYEDINTER")) {
-			GameObject.Find("Game").SendMessage ("unlockItemVideo");
+			GameObject.Find("Game").SendMessage ("unlockItem");
 
 		}else if(ev.Contains("HIDDENINTER")) {
 
