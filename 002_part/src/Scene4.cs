@@ -517,7 +517,6 @@ public class Scene4 : MonoBehaviour {
         string number = string.Format("{0:000000}", frameCount);
         Application.CaptureScreenshot("../" + folder + "/" + number + ".png");
         frameCount += 1;
-        SaveScreenshot(Application.dataPath + "/screen2.png");
         
         fbbtn.SetActive(false);
         screenshotBtn.SetActive(false);
@@ -526,6 +525,7 @@ public class Scene4 : MonoBehaviour {
 
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedLarge);
         Handheld.StartActivityIndicator();
+        SaveScreenshot(Application.dataPath + "/screen2.png");
     }
     public void SaveScreenshot(string filePath)
     {
