@@ -118,8 +118,8 @@ namespace UnityEngine
 		// The mouse goes to the screen point of a world position.
 		public static void MoveMouse (Vector3 world) { mousePosition = Camera.main.WorldToScreenPoint (world); }
 
-		// Presses over from, moves to to over the given frames, and lets go.
-		public static void Drag (Vector3 from, Vector3 to, int frames = 10)
+		// Presses over from, moves to to over the given frames, holds it there, and lets go.
+		public static void Drag (Vector3 from, Vector3 to, int frames = 10, int hold = 0)
 		{
 			MoveMouse (from);
 			mouseButton = true;
@@ -129,6 +129,7 @@ namespace UnityEngine
 				MoveMouse (Vector3.Lerp (from, to, (float)i / frames));
 				Frame ();
 			}
+			Frames (hold);
 			mouseButton = false;
 			Frame ();
 		}

@@ -2,11 +2,14 @@
 // localScale, not rotated) and a rigidbody of mass 1 under gravity, integrated every frame.
 namespace UnityEngine
 {
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public virtual Bounds bounds => new Bounds (transform.position, Vector3.zero);
+
+		// Empty, at the origin, while the collider is off or its object inactive.
+		public Bounds bounds => enabled && gameObject.activeInHierarchy ? Measure () : new Bounds (Vector3.zero, Vector3.zero);
+		internal abstract Bounds Measure ();
 	}
 
 	public class BoxCollider : Collider
@@ -14,14 +17,11 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
-		public override Bounds bounds
+		internal override Bounds Measure ()
 		{
-			get
-			{
-				Vector3 s = Vector3.Scale (size, transform.localScale);
-				return new Bounds (transform.position + Vector3.Scale (center, transform.localScale),
-					new Vector3 (System.Math.Abs (s.x), System.Math.Abs (s.y), System.Math.Abs (s.z)));
-			}
+			Vector3 s = Vector3.Scale (size, transform.localScale);
+			return new Bounds (transform.position + Vector3.Scale (center, transform.localScale),
+				new Vector3 (System.Math.Abs (s.x), System.Math.Abs (s.y), System.Math.Abs (s.z)));
 		}
 	}
 
@@ -30,14 +30,11 @@ namespace UnityEngine
 		public Vector3 center;
 		public float radius = 0.5f;
 
-		public override Bounds bounds
+		internal override Bounds Measure ()
 		{
-			get
-			{
-				Vector3 s = transform.localScale;
-				float d = 2 * radius * System.Math.Max (System.Math.Abs (s.x), System.Math.Max (System.Math.Abs (s.y), System.Math.Abs (s.z)));
-				return new Bounds (transform.position + Vector3.Scale (center, s), new Vector3 (d, d, d));
-			}
+			Vector3 s = transform.localScale;
+			float d = 2 * radius * System.Math.Max (System.Math.Abs (s.x), System.Math.Max (System.Math.Abs (s.y), System.Math.Abs (s.z)));
+			return new Bounds (transform.position + Vector3.Scale (center, s), new Vector3 (d, d, d));
 		}
 	}
 
