@@ -201,9 +201,8 @@ public class scene1Script : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Hides the finished item and readies the next one. The count &lt; items.Length check still
-	/// lets count reach items.Length, which would index past the end, so the array needs a trailing
-	/// item beyond the last step.
+	/// Hides the finished item and readies the next one. On the last item count stays put, so the
+	/// sequence ends there.
 	/// </summary>
 	IEnumerator updateNextTool (float delay)
 	{
@@ -211,7 +210,7 @@ public class scene1Script : MonoBehaviour
 		yield return new WaitForSeconds (delay);
 		items [count].SetActive (false);
 		StartCoroutine (emitSpark ());
-		if (count < items.Length) {
+		if (count < items.Length - 1) {
 			count++;
 			Debug.Log ("count" + count);
 

@@ -135,7 +135,7 @@ public class scene2Script : MonoBehaviour {
 		GameObject.Find ("s" + Random.Range (1, 3)).GetComponent<AudioSource> ().Play ();
 		items [count].SetActive (false);
 		StartCoroutine (emitSpark ());
-		if (count < items.Length) {
+		if (count < items.Length - 1) {
 			count++;
 			Debug.Log ("count" + count);
 

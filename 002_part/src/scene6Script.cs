@@ -125,9 +125,8 @@ public class scene6Script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Always hides the current item, then advances count; the count &lt; items.Length check runs
-	/// before the increment, so on the last element count reaches items.Length and items[count]
-	/// throws.
+	/// Always hides the current item, then advances count, unless it was the last, where count
+	/// stays put.
 	/// </summary>
 	IEnumerator updateNextTool(float delay)
 	{
@@ -138,7 +137,7 @@ public class scene6Script : MonoBehaviour {
 		items[count].SetActive(false);
 		
 		StartCoroutine(emitSpark());
-		if(count < items.Length)
+		if(count < items.Length - 1)
 		{
 			count++;
 			// Flavour 2 skips items 3 and 4, matching the objects "4" and "5" that Start
