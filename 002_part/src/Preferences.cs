@@ -42,9 +42,9 @@ public class Preferences
         _score = PlayerPrefs.GetInt("score", 0);
         _rateUs = PlayerPrefs.GetInt("rateUs", 0);
         _levelUnlock = PlayerPrefs.GetInt("levelUnlock", 1);
-		flavourUnlock1 = PlayerPrefs.GetInt("flavorUnlock", 1);
-		flavourUnlock2 = PlayerPrefs.GetInt("flavorUnlock", 1);
-		flavourUnlock3 = PlayerPrefs.GetInt("flavorUnlock", 1);
+		flavourUnlock1 = PlayerPrefs.GetInt("flavorUnlock1", 1);
+		flavourUnlock2 = PlayerPrefs.GetInt("flavorUnlock2", 1);
+		flavourUnlock3 = PlayerPrefs.GetInt("flavorUnlock3", 1);
     }
 
     private void Save()
@@ -53,9 +53,9 @@ public class Preferences
         PlayerPrefs.SetInt("rateUs", _rateUs);
         PlayerPrefs.SetInt("levelUnlock", _levelUnlock);
         PlayerPrefs.SetInt("score", _score);
-		PlayerPrefs.SetInt("flavorUnlock", flavourUnlock1);
-		PlayerPrefs.SetInt("flavorUnlock", flavourUnlock2);
-		PlayerPrefs.SetInt("flavorUnlock", flavourUnlock3);
+		PlayerPrefs.SetInt("flavorUnlock1", flavourUnlock1);
+		PlayerPrefs.SetInt("flavorUnlock2", flavourUnlock2);
+		PlayerPrefs.SetInt("flavorUnlock3", flavourUnlock3);
         PlayerPrefs.Save();
     }
 
