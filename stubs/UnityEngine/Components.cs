@@ -84,8 +84,7 @@ namespace UnityEngine
 	public static class Handheld
 	{
 		public static bool activityIndicatorShown;
-		public static AndroidActivityIndicatorStyle activityIndicatorStyle;
-		public static void SetActivityIndicatorStyle (AndroidActivityIndicatorStyle style) { activityIndicatorStyle = style; }
+		public static void SetActivityIndicatorStyle (AndroidActivityIndicatorStyle style) { }
 		public static void StartActivityIndicator () { activityIndicatorShown = true; }
 		public static void StopActivityIndicator () { activityIndicatorShown = false; }
 	}

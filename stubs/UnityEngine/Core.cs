@@ -67,8 +67,6 @@ namespace UnityEngine
 			AddComponent<Transform> ();
 		}
 
-		public GameObject () : this ("New Game Object") { }
-
 		public Transform transform => (Transform)components[0];
 		public GameObject gameObject => this;
 		public bool activeSelf => active;
@@ -123,8 +121,9 @@ namespace UnityEngine
 			copy.transform.rotation = transform.rotation;
 			foreach (Component c in components.Skip (1).Where (c => !c.destroyed))
 				copy.components.Add (c.Copy (copy));
-			foreach (MonoBehaviour b in copy.components.OfType<MonoBehaviour> ())
-				Engine.Awake (b);
+			if (copy.activeInHierarchy)
+				foreach (MonoBehaviour b in copy.components.OfType<MonoBehaviour> ())
+					Engine.Awake (b);
 			foreach (Transform child in transform.children.ToList ())
 				child.gameObject.Clone (copy.transform);
 			return copy;

@@ -162,9 +162,9 @@ namespace UnityEngine
 				if (result is IEnumerator routine)
 					StartCoroutine (b, routine);
 			}
-			catch (TargetInvocationException e)
+			catch (Exception e)
 			{
-				Debug.LogError (e.InnerException);
+				Debug.LogError (e is TargetInvocationException t ? t.InnerException : e);
 			}
 			return true;
 		}
