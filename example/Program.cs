@@ -50,6 +50,5 @@ static class Program
 		scene.nextBtn ();
 		Engine.Frame ();
 		Console.WriteLine ("next pressed: level " + Application.loadedLevel + " loaded");
-		Console.WriteLine (Engine.errors.Count + " errors logged");
 	}
 }
