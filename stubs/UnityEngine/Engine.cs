@@ -134,8 +134,12 @@ namespace UnityEngine
 			Frame ();
 		}
 
-		static List<MonoBehaviour> Behaviours () =>
-			objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+		static List<MonoBehaviour> Behaviours () => Active<MonoBehaviour> ();
+
+		// The components of a type on the objects active in the hierarchy, in the order they came.
+		static List<T> Active<T> () => objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
+
+		static IEnumerable<Collider> EnabledColliders () => Active<Collider> ().Where (c => c.enabled && !c.destroyed);
 
 		internal static void Awake (MonoBehaviour b)
 		{
@@ -207,9 +211,8 @@ namespace UnityEngine
 
 		static void Physics ()
 		{
-			List<Collider> colliders = objects.Where (o => o.activeInHierarchy)
-				.SelectMany (o => o.components.OfType<Collider> ()).Where (c => c.enabled && !c.destroyed).ToList ();
-			foreach (Rigidbody r in objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Rigidbody> ()).ToList ())
+			List<Collider> colliders = EnabledColliders ().ToList ();
+			foreach (Rigidbody r in Active<Rigidbody> ())
 				r.Integrate (deltaTime);
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < colliders.Count; i++)
@@ -238,8 +241,7 @@ namespace UnityEngine
 			{
 				Camera cam = Camera.main;
 				Vector3 p = cam == null ? Vector3.zero : cam.ScreenToWorldPoint (mousePosition);
-				mouseTarget = cam == null ? null : objects.Where (o => o.activeInHierarchy)
-					.SelectMany (o => o.components.OfType<Collider> ()).Where (c => c.enabled && !c.destroyed)
+				mouseTarget = cam == null ? null : EnabledColliders ()
 					.Where (c => c.bounds.min.x <= p.x && p.x <= c.bounds.max.x && c.bounds.min.y <= p.y && p.y <= c.bounds.max.y)
 					.OrderBy (c => c.bounds.center.z).Select (c => c.gameObject).FirstOrDefault ();
 				mouseTarget?.SendMessage ("OnMouseDown", SendMessageOptions.DontRequireReceiver);
