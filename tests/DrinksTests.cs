@@ -103,7 +103,6 @@ public class DrinksTests : Host
 	public void JuiceSceneSqueezesEightLemonsThenSlidesNextIn (bool removeAds)
 	{
 		PlayerPrefsX.SetBool ("UNLOCK_REMOVEADS", removeAds);
-		adsManager.Instance.RequestInterstitial ();
 		Props ("lemon", "drops", "character grinder_loop", "juiceDrops", "lemonJuice", "Completion Sound", "text", "blacksheet", "Character", "next1");
 		game.AddComponent<JuiceScene> ();
 		int fills = 0;
@@ -285,7 +284,6 @@ public class DrinksTests : Host
 	public void FinalSceneReplayAndHomeLoadTheMenuWithAnAd ()
 	{
 		Scene4 scene = FinalScene ();
-		adsManager.Instance.RequestInterstitial ();
 		scene.replayBtnPressed ();
 		Engine.Frame ();
 		Assert.Equal (1, Application.loadedLevel);
@@ -294,6 +292,7 @@ public class DrinksTests : Host
 		scene.homeBtn ();
 		Engine.Frame ();
 		Assert.Equal (1, Application.loadedLevel);
+		Assert.Equal (2, InterstitialAd.shown);
 	}
 
 	[Fact]

@@ -323,7 +323,6 @@ public class DumplingTests : Host
 	[Fact]
 	public void IngredientsGoOntoTheRectInTurnAndItemSevenBringsTheSecondTools ()
 	{
-		adsManager.Instance.RequestInterstitial ();
 		GameObject[] items = IngredientScene (0);
 		Assert.Equal (1, InterstitialAd.shown);
 		Engine.Seconds (2);

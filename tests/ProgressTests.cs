@@ -45,14 +45,12 @@ public class ProgressTests : Host
 	}
 
 	[Fact]
-	public void AnInterstitialIsShownOnlyOnceRequestedAndOnlyOnce ()
+	public void EachShowShowsAnInterstitialAndLoadsTheNext ()
 	{
 		adsManager.Instance.showAdmobIntertitial ();
-		Assert.Equal (0, InterstitialAd.shown);
-		adsManager.Instance.RequestInterstitial ();
-		adsManager.Instance.showAdmobIntertitial ();
-		adsManager.Instance.showAdmobIntertitial ();
 		Assert.Equal (1, InterstitialAd.shown);
+		adsManager.Instance.showAdmobIntertitial ();
+		Assert.Equal (2, InterstitialAd.shown);
 		adsManager.Instance.showAppLovin ();
 		Assert.Equal (1, AppLovin.interstitialsShown);
 	}

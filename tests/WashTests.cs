@@ -16,7 +16,6 @@ public class WashTests : Host
 	[Fact]
 	public void CarWashTakesEachToolThroughItsPatchThenDrivesAway ()
 	{
-		adsManager.Instance.RequestInterstitial ();
 		GameManager.Instance.SelectedDumpling = 1;
 		Props ("GP", "Pointer", "carTyreRight", "carTyreLeft", "car", "car (1)", "carGreenPatch", "carDirt", "carDirt (1)", "carDirt (2)", "carDirt (3)",
 			"carDirt (5)", "dustTyreRIght", "DusTyreLeft", "DepthMask", "MaskObjects", "button Click", "CFX_Firework_Red", "SPARKLE (2)", "carTyreRight (1)1",

@@ -2,8 +2,8 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Lazily created singleton for the interstitial ads: AdMob, requested before it is shown, and
-/// AppLovin.
+/// Lazily created singleton for the interstitial ads: AdMob, with one interstitial kept loaded (requested
+/// when the manager is made and again after each show), and AppLovin.
 /// </summary>
 public class adsManager
 {
@@ -14,6 +14,7 @@ public class adsManager
 
 	private adsManager()
 	{
+		RequestInterstitial();
 	}
 
 	public static adsManager Instance
@@ -35,12 +36,13 @@ public class adsManager
 		interstitial.LoadAd(new AdRequest.Builder().Build());
 	}
 
-	// Shows the AdMob interstitial only once one has loaded.
+	// Shows the AdMob interstitial once it has loaded, then requests the next.
 	public void showAdmobIntertitial()
 	{
 		if (interstitial != null && interstitial.IsLoaded())
 		{
 			interstitial.Show();
+			RequestInterstitial();
 		}
 	}
 
