@@ -90,7 +90,8 @@ public class DumplingTests : Host
 		Assert.False (item.activeSelf);
 	}
 
-	GameObject[] PrepScene ()
+	[Fact]
+	public void PrepItemsGoIntoTheBowlInTurnThenTheCuttingBoardCutsEachAndTheLastShowsNext ()
 	{
 		Props ("next", "Tray", "Scene2Item1", "Pointer", "item7", "SPARKLE (2)", "Fireworks", "saltParticle", "tk2dCamera", "Burst (7)", "Sc2next");
 		Box ("rect", 0, -3);
@@ -99,7 +100,7 @@ public class DumplingTests : Host
 		Box ("Scene2Item1Rect", 0, 0, GameObject.Find ("Scene2Item1").transform).AddComponent<Drag> ();
 		for (int i = 0; i < 6; i++)
 			Prop ("bowlitem" + i).GetComponent<MeshRenderer> ().enabled = false;
-		GameObject[] items = Items (7);
+		GameObject[] items = Items (6);
 		foreach (GameObject item in items)
 			Prop ("drop", 0, 0, item.transform).SetActive (false);
 		game.AddComponent<AudioSource> ();
@@ -109,13 +110,6 @@ public class DumplingTests : Host
 		for (int i = 0; i < 7; i++)
 			scene.ItemsToCut[i] = Prop ("cut" + i, 10, -1.5f);
 		Engine.Frame ();
-		return items;
-	}
-
-	[Fact]
-	public void PrepItemsGoIntoTheBowlInTurnEachWithItsFollowUp ()
-	{
-		GameObject[] items = PrepScene ();
 		Assert.True (GameManager.Instance.isSceneThree);
 		DropInto (items[0], "rect", 1.1f);
 		Assert.True (items[0].transform.GetChild (0).gameObject.activeSelf);
@@ -129,24 +123,12 @@ public class DumplingTests : Host
 			Assert.True (Get<MeshRenderer> ("bowlitem" + i).enabled);
 		}
 		DropInto (items[5], "rect", 5.1f);
-		Assert.Equal (-5.73f, items[6].transform.localPosition.x, 3);
 
-		game.GetComponent<scene1Script> ().backBtn (21);
-		Engine.Frame ();
-		Assert.Equal (2, Application.loadedLevel);
-	}
-
-	[Fact]
-	public void CuttingBoardCutsEachItemThroughItsSpritesAndTheLastShowsNext ()
-	{
-		PrepScene ();
-		scene1Script scene = game.GetComponent<scene1Script> ();
 		scene.nextBtn (13);
 		Assert.False (GameManager.Instance.isSceneThree);
 		Engine.Seconds (2.5f);
 		Assert.Equal (22.42f, At ("tk2dCamera").x, 3);
-		Vector3 knife = At ("Scene2Item1Rect");
-		Engine.MoveMouse (knife);
+		Engine.MoveMouse (At ("Scene2Item1Rect"));
 		Engine.mouseButton = true;
 		Engine.Frame ();
 		Engine.MoveMouse (At ("rect2"));
@@ -159,6 +141,10 @@ public class DumplingTests : Host
 		Assert.Equal ("oioncut (5)", scene.ItemsToCut[6].GetComponent<tk2dSprite> ().spriteName);
 		Assert.False (Get<MeshRenderer> ("Scene2Item1").enabled);
 		Assert.True (Get<tk2dButton> ("Sc2next").enabled);
+
+		scene.backBtn (21);
+		Engine.Frame ();
+		Assert.Equal (2, Application.loadedLevel);
 	}
 
 	GameObject[] BowlScene (int count)

@@ -286,6 +286,7 @@ public class scene1Script : MonoBehaviour
 		// whether cutting starts at the chicken (item 1) or skips to the carrot (item 2). The
 		// three counters must be set together.
 		if (GameManager.Instance.SelectedScene == 13) {
+			isCollide = false;
 
 			if (GameManager.Instance.SelectedDumpling == 1) {
 				count = 1;
