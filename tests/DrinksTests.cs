@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using GoogleMobileAds.Api;
 using Xunit;
@@ -299,16 +300,17 @@ public class DrinksTests : Host
 	public void ScreenshotsAreTakenOnceAndCapturedToAPng ()
 	{
 		string work = Directory.CreateTempSubdirectory ().FullName;
-		Directory.SetCurrentDirectory (Directory.CreateDirectory (Path.Combine (work, "run")).FullName);
-		Environment.SetEnvironmentVariable ("TEMP", work);
+		Directory.SetCurrentDirectory (work);
+		Application.persistentDataPath = Directory.CreateDirectory (Path.Combine (work, "data")).FullName;
+		Environment.SetEnvironmentVariable ("TEMP", null);
 		Scene4 scene = FinalScene ();
 		scene.screenshot ();
 		Assert.True (Handheld.activityIndicatorShown);
 		Engine.Frame ();
 		scene.screenshot ();
 		Engine.Frame ();
-		Assert.True (File.Exists ("ScreenShot1.png"));
-		Assert.False (File.Exists ("ScreenShot2.png"));
+		Assert.Equal (new[] { "ScreenShot1.png" }, Directory.GetFiles (Application.persistentDataPath).Select (Path.GetFileName));
+		Assert.Empty (Directory.GetFiles (work));
 
 		scene.capimage ();
 		Assert.Equal ("PNG", System.Text.Encoding.ASCII.GetString (File.ReadAllBytes (Path.Combine (Application.dataPath, "screen2.png")), 1, 3));
@@ -316,6 +318,7 @@ public class DrinksTests : Host
 		Assert.False (Handheld.activityIndicatorShown);
 		Engine.Frame ();
 		Assert.True (File.Exists (Path.Combine (work, "frame dumps", "000000.png")));
+		Assert.True (File.Exists (Path.Combine (Application.persistentDataPath, "DonutShop0.png")));
 		Engine.Seconds (2);
 		Assert.Equal (new[] { Application.persistentDataPath }, Engine.openedUrls);
 	}

@@ -16,7 +16,6 @@ public abstract class Host : IDisposable
 	protected Host ()
 	{
 		Application.persistentDataPath = Directory.CreateTempSubdirectory ().FullName;
-		Application.dataPath = Directory.CreateTempSubdirectory ().FullName;
 		Restart ();
 		GameObject cam = new GameObject ("Main Camera") { tag = "MainCamera" };
 		cam.AddComponent<Camera> ();

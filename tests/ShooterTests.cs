@@ -60,9 +60,10 @@ public class ShooterTests : Host
 		GameObject shooter = Box ("shooter", 0, -3);
 		shooter.transform.rotation = Quaternion.Euler (-30, 0, 0);
 		shooter.AddComponent<waterShooter> ().ball = drop;
-		Engine.axes["Mouse X"] = 1;
+		Engine.MoveMouse (V (0, -3));
+		Engine.Frame ();
 		Engine.Drag (V (0, -3), V (1, -3), 6);
-		Assert.Equal (325f, shooter.transform.eulerAngles.z, 1);
+		Assert.Equal (330f, shooter.transform.eulerAngles.z, 1);
 		GameObject fired = GameObject.Find ("drop(Clone)");
 		Assert.Equal (shooter.transform.position, fired.transform.position);
 		Engine.Frame ();

@@ -76,7 +76,9 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition => Engine.mousePosition;
-		public static float GetAxis (string axisName) => Engine.axes.TryGetValue (axisName, out float v) ? v : 0f;
+		// "Mouse X" and "Mouse Y": the mouse's movement over the last frame in pixels, times the axis's
+		// sensitivity of 0.1.
+		public static float GetAxis (string axisName) => 0.1f * (axisName == "Mouse X" ? Engine.mouseDelta.x : axisName == "Mouse Y" ? Engine.mouseDelta.y : 0f);
 	}
 
 	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large, InversedLarge, Small, InversedSmall }

@@ -1,8 +1,8 @@
 // Stand-in for the Unity player: the host (the example, the tests) builds the scene's objects,
 // then drives frames and the mouse through this class and reads what was logged and opened.
 // Each frame: Start for new behaviours, physics, mouse events, Update, due coroutines and invokes,
-// then the end of the frame: destroys, screenshots, level load. An exception thrown by a script is
-// logged as an error and the frame goes on.
+// then the end of the frame: destroys, screenshots (each at persistentDataPath + its name, as on a
+// phone), level load. An exception thrown by a script is logged as an error and the frame goes on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ namespace UnityEngine
 		public static readonly List<string> openedUrls = new List<string> ();
 		public static Vector3 mousePosition;
 		public static bool mouseButton;
-		public static readonly Dictionary<string, float> axes = new Dictionary<string, float> ();
+		internal static Vector3 mouseDelta;
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Object> destroys = new List<Object> ();
@@ -31,6 +31,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine> ();
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
 		static bool wasPressed;
+		static Vector3 lastMousePosition;
 		static GameObject mouseTarget;
 
 		internal class Invoke
@@ -62,13 +63,12 @@ namespace UnityEngine
 			screenshots.Clear ();
 			errors.Clear ();
 			openedUrls.Clear ();
-			axes.Clear ();
 			frame = 0;
 			time = 0;
 			levelToLoad = -1;
 			mouseButton = wasPressed = false;
 			mouseTarget = null;
-			mousePosition = Vector3.zero;
+			mousePosition = mouseDelta = lastMousePosition = Vector3.zero;
 			Application.loadedLevel = 0;
 			PlayerPrefs.values = null;
 			Handheld.activityIndicatorShown = false;
@@ -88,6 +88,8 @@ namespace UnityEngine
 		{
 			frame++;
 			time += deltaTime;
+			mouseDelta = mousePosition - lastMousePosition;
+			lastMousePosition = mousePosition;
 			foreach (MonoBehaviour b in Behaviours ())
 				if (!b.started && b.enabled)
 				{
@@ -263,7 +265,7 @@ namespace UnityEngine
 			destroys.Clear ();
 			foreach (string path in screenshots)
 			{
-				string full = Path.GetFullPath (path);
+				string full = Path.GetFullPath (Path.Join (Application.persistentDataPath, path));
 				Directory.CreateDirectory (Path.GetDirectoryName (full));
 				File.WriteAllBytes (full, new Texture2D (Screen.width, Screen.height).EncodeToPNG ());
 			}
