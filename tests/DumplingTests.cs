@@ -366,14 +366,15 @@ public class DumplingTests : Host
 		{
 			Engine.Drag (V (-4, 0), V (-4, 3));
 			Assert.Equal ("inbowl", spoon.GetComponent<tk2dSprite> ().spriteName);
-			Engine.Drag (V (-4, 0), V (4, 0));
+			// Held on the plate for a second, then dipped again as soon as the hands are done.
+			Engine.Drag (V (-4, 0), V (4, 0), 10, 50);
 			Assert.True (Get<MeshRenderer> ("Plate (2)").enabled);
-			Engine.Seconds (2.5f);
+			Engine.Seconds (1.5f);
 			Assert.True (scene.hands.activeSelf);
-			Engine.Seconds (5);
+			Engine.Seconds (4.3f);
 			Assert.Equal ("wrapper", Get<tk2dSprite> ("Plate (1)").spriteName);
 		}
-		Engine.Seconds (3);
+		Engine.Seconds (3.5f);
 		Assert.True (Get<MeshRenderer> ("water").enabled);
 		Assert.Equal (1.319233f, GameObject.Find ("Hand&Dumplings").transform.localPosition.x, 3);
 

@@ -15,6 +15,7 @@ public class makingScripThree : MonoBehaviour {
 	private int pieceCount = 0;
 	private string cuttingItemStr="";
 	private bool isSpoonFilled =false;
+	private bool isSpoonOnPlate =false;
 	public GameObject hands;
 	
 	void Start(){
@@ -68,12 +69,11 @@ public class makingScripThree : MonoBehaviour {
 			} 
 		}
 
-		// This check repeats every frame while the spoon overlaps the plate, restarting enableTool
-		// each frame; isSpoonFilled is only cleared later inside enableTool when fewer than three
-		// dips are done.
-		if (isSpoonFilled==true) {
+		// isSpoonOnPlate gates the plate check so one drop starts enableTool once; enableTool
+		// clears it with isSpoonFilled when fewer than three dips are done.
+		if (isSpoonFilled==true && isSpoonOnPlate==false) {
 			if (GameObject.Find ("Spoon").GetComponent<BoxCollider> ().bounds.Intersects (GameObject.Find ("Plate").GetComponent<BoxCollider> ().bounds)) {
-				isSpoonFilled = true;
+				isSpoonOnPlate = true;
 				GameObject.Find ("Spoon").GetComponent<tk2dSprite> ().SetSprite("ontable");
 				GameObject.Find ("Plate (2)").GetComponent<MeshRenderer> ().enabled = true;
 				GameObject.Find ("Spoon").GetComponent<MeshRenderer> ().enabled = false;
@@ -187,6 +187,7 @@ public class makingScripThree : MonoBehaviour {
 		if (CuttingCount < 3) {
 			showPointer(15);
 			isSpoonFilled = false;
+			isSpoonOnPlate = false;
 		}else{
 			
 			machineFunc();
