@@ -279,21 +279,26 @@ public class DrinksTests : Host
 		scene.prevBtnn (0);
 		Engine.Frame ();
 		Assert.Equal (4, Application.loadedLevel);
+		Assert.Equal (0, GameManager.Instance.Arrcount);
 	}
 
 	[Fact]
 	public void FinalSceneReplayAndHomeLoadTheMenuWithAnAd ()
 	{
+		// Leaving clears Arrcount, so Drag in the next scenes snaps items back again.
 		Scene4 scene = FinalScene ();
 		scene.replayBtnPressed ();
 		Engine.Frame ();
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.Equal (1, InterstitialAd.shown);
+		Assert.Equal (0, GameManager.Instance.Arrcount);
 		Application.loadedLevel = 0;
+		GameManager.Instance.Arrcount = 8;
 		scene.homeBtn ();
 		Engine.Frame ();
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.Equal (2, InterstitialAd.shown);
+		Assert.Equal (0, GameManager.Instance.Arrcount);
 	}
 
 	[Fact]

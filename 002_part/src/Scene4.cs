@@ -298,6 +298,7 @@ public class Scene4 : MonoBehaviour {
         }
         else
         {
+            GameManager.Instance.Arrcount = 0;
             Application.LoadLevel(4);
         }
     }
@@ -473,6 +474,7 @@ public class Scene4 : MonoBehaviour {
 
     public void replayBtnPressed()
     {
+        GameManager.Instance.Arrcount = 0;
         Application.LoadLevel(1);
         adsManager.Instance.showAdmobIntertitial();
     }
@@ -508,6 +510,7 @@ public class Scene4 : MonoBehaviour {
     }
     public void homeBtn()
     {
+        GameManager.Instance.Arrcount = 0;
         Application.LoadLevel(1);
         adsManager.Instance.showAdmobIntertitial();
     }
