@@ -167,6 +167,8 @@ public class DumplingTests : Host
 		scene.diag = Prop ("diag");
 		Engine.Frame ();
 		Assert.Equal (1, InterstitialAd.shown);
+		scene.disablePointer ();
+		Assert.False (Get<SpriteRenderer> ("Pointer").enabled);
 		DropInto (items[0], "bowl", 1.4f);
 		Assert.True (Get<MeshRenderer> ("bowlItem0").enabled);
 		Assert.Equal (new Vector3 (26.77f, -0.5138059f, 0), items[1].transform.localPosition);
@@ -204,6 +206,8 @@ public class DumplingTests : Host
 		Engine.Frame ();
 		scene.onbtn ();
 		Assert.True (scene.burning.activeSelf);
+		scene.disablePointer ();
+		Assert.False (Get<SpriteRenderer> ("Pointer").enabled);
 		DropInto (items[0], "bowl", 0.4f);
 		DropInto (items[1], "bowl", 1.4f);
 		Assert.True (Get<MeshRenderer> ("bowlItem1").enabled);
@@ -236,6 +240,8 @@ public class DumplingTests : Host
 		scene.burning = Prop ("burning");
 		Engine.Frame ();
 		scene.onbtn ();
+		scene.disablePointer ();
+		Assert.False (Get<SpriteRenderer> ("Pointer").enabled);
 		DropInto (items[0], "bowl", 0.4f);
 		Assert.True (Get<tk2dSpriteAnimator> ("bowlItem0").Playing);
 		Assert.True (items[0].GetComponent<tk2dSpriteAnimator> ().Playing);
@@ -271,6 +277,8 @@ public class DumplingTests : Host
 		Engine.Frame ();
 		Assert.Null (GameObject.Find ("4"));
 		Assert.Null (GameObject.Find ("5"));
+		scene.disablePointer ();
+		Assert.False (Get<SpriteRenderer> ("Pointer").enabled);
 		DropInto (items[0], "bowl", 0.4f);
 		Engine.Drag (items[1].transform.position, At ("bowl"));
 		Assert.Equal ("ingredients_30", items[1].GetComponent<tk2dSprite> ().spriteName);

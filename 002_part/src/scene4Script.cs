@@ -366,7 +366,7 @@ public class scene4Script : MonoBehaviour {
 	}
 	public void disablePointer(){
 
-		GameObject.Find ("Pointer").GetComponent<MeshRenderer> ().enabled = false;
+		GameObject.Find ("Pointer").GetComponent<SpriteRenderer> ().enabled = false;
 	}
 
 	public void CallPointer(float startx, float starty, float endX, float endy){

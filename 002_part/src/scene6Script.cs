@@ -373,7 +373,7 @@ public class scene6Script : MonoBehaviour {
 	
 	public void disablePointer()
 	{
-		GameObject.Find("Pointer").GetComponent<MeshRenderer>().enabled = false;
+		GameObject.Find("Pointer").GetComponent<SpriteRenderer>().enabled = false;
 	}
 	
 	public void CallPointer(float startx, float starty, float endX, float endy)
