@@ -5,12 +5,12 @@ using Xunit;
 public class WashTests : Host
 {
 	// Picks the tool up and sweeps it along a row of cells.
-	static void Scrub (int tool, float y, float toX = 6)
+	static void Scrub (int tool, float y, float toX = 6, float fromX = -6)
 	{
 		Engine.MoveMouse (At ("Tool" + tool));
 		Engine.mouseButton = true;
 		Engine.Frame ();
-		Engine.Drag (V (-6, y), V (toX, y), 60);
+		Engine.Drag (V (fromX, y), V (toX, y), 60);
 	}
 
 	[Fact]
@@ -63,6 +63,12 @@ public class WashTests : Host
 			scene.ToolBtnFunc (k);
 			Engine.Seconds (1.1f);
 			Assert.Equal (k == 3 ? V (4.598441f, 0.3925196f) : V (3.571442f, 1.407075f), At ("Tool" + k));
+			if (k == 2)
+			{
+				// The five cells tool 1 left count once each.
+				Scrub (2, -2, 5, 6);
+				Assert.Equal (5, GameObject.Find ("MaskObjects").transform.childCount);
+			}
 			Scrub (k, -2);
 			Engine.Seconds (1);
 		}
@@ -85,6 +91,8 @@ public class WashTests : Host
 		scene.ToolBtnFunc (6);
 		Engine.Seconds (1.1f);
 		Assert.False (Get<tk2dButton> ("Next").enabled);
+		Scrub (6, -2);
+		Assert.NotNull (GameObject.Find ("Tool6"));
 		Scrub (6, -4);
 		Assert.Null (GameObject.Find ("Tool6"));
 		Assert.False (Get<MeshRenderer> ("carTyreRight (1)").enabled);

@@ -220,7 +220,8 @@ public class washScene : MonoBehaviour {
 	IEnumerator resetMaskColliders(){
 		yield return new WaitForSeconds(0.8f);
 		for(int i=1;i<=30;i++){
-			GameObject.Find("Tool1 ("+i+")").AddComponent<BoxCollider>();
+			if(!GameObject.Find("Tool1 ("+i+")").GetComponent<BoxCollider>())
+				GameObject.Find("Tool1 ("+i+")").AddComponent<BoxCollider>();
 			GameObject.Find("Tool1 ("+i+")").GetComponent<BoxCollider>().center = new Vector3(-0.01500003f,0,0);
 			GameObject.Find("Tool1 ("+i+")").GetComponent<BoxCollider>().size = new Vector3(0.86f,0.84f,0);
 		}
@@ -274,6 +275,8 @@ public class washScene : MonoBehaviour {
 			isTowelDone = true;
 		}
 		else if(toolPatchCounter==5){
+			// Tool six scrubs only its own sphere cells, so grid-one scoring stays off.
+			isDone = true;
 			GameObject.Find("carDirt (5)").GetComponent<MeshRenderer>().enabled = false;
 			GameObject.Find("carTyreRight (1)").GetComponent<tk2dSprite>().SortingOrder = 18;
 			GameObject.Find("carTyreLeft (1)").GetComponent<tk2dSprite>().SortingOrder = 18;
