@@ -68,7 +68,7 @@ public class ShooterTests : Host
 		Assert.Equal (shooter.transform.position, fired.transform.position);
 		Engine.Frame ();
 		Vector3 v = fired.GetComponent<Rigidbody> ().velocity + new Vector3 (0, 9.81f * Engine.deltaTime, 0);
-		Assert.Equal (shooter.transform.forward, v.normalized);
+		Assert.Equal (shooter.transform.rotation * new Vector3 (0, 1, 40), v);
 	}
 
 	[Fact]

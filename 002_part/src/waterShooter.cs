@@ -3,7 +3,8 @@ using UnityEngine;
 
 public class waterShooter : MonoBehaviour {
 	/// <summary>
-	/// throwSpeed, the speeds and h, v are set but not used in any launch below.
+	/// throwSpeed is the drop's launch impulse; the speeds and h, v are set but not used in any
+	/// launch below.
 	/// </summary>
 	Vector3 throwSpeed = new Vector3(0,1,40);
 	bool isDrag;
@@ -42,11 +43,11 @@ public class waterShooter : MonoBehaviour {
 
 		isDrag = false;
 
-		// Releasing the mouse fires a drop at the shooter's position and rotation, pushed along
-		// the drop's own forward axis.
+		// Releasing the mouse fires a drop at the shooter's position and rotation, pushed by
+		// throwSpeed in the drop's own axes.
 		GameObject B = (GameObject)Instantiate(ball, transform.position, transform.rotation);
 		B.GetComponent<Rigidbody>().AddTorque(transform.forward);
-		B.GetComponent<Rigidbody>().AddRelativeForce(Vector3.forward);
+		B.GetComponent<Rigidbody>().AddRelativeForce(throwSpeed, ForceMode.Impulse);
 
 	}
 }

@@ -56,7 +56,7 @@ namespace UnityEngine
 		}
 
 		// The force in the body's own axes.
-		public void AddRelativeForce (Vector3 f) { force = force + transform.rotation * f; }
+		public void AddRelativeForce (Vector3 f, ForceMode mode = ForceMode.Force) { AddForce (transform.rotation * f, mode); }
 		public void AddTorque (Vector3 t) { torque = torque + t; }
 
 		internal void Integrate (float dt)
