@@ -64,7 +64,6 @@ public class FriesTests : Host
 		int[] shapes = { 5, 3, 4, 1, 2 };
 		for (int i = 1; i <= 5; i++)
 		{
-			designs.SetActive (true);
 			scene.ShapesBtn (i);
 			Assert.Equal (shapes[i - 1], GameManager.Instance.selectedFrieShape);
 			Assert.Equal ("shape" + i, Get<SpriteRenderer> ("SelectedFriesDesign").sprite.name);

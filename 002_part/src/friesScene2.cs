@@ -27,7 +27,8 @@ public class friesScene2 : MonoBehaviour {
 	public void ShapesBtn(int i)
 	{
 		GameObject.Find("Pointer").GetComponent<SpriteRenderer>().enabled=true;
-		GameObject.Find("PeelDesigns").SetActive(false);
+		if(GameObject.Find("PeelDesigns")!=null)
+			GameObject.Find("PeelDesigns").SetActive(false);
 		GameObject.Find("SelectedFriesDesign").GetComponent<SpriteRenderer>().sprite=potatoShapes[i-1];
 
 		GameObject.Find("lever").GetComponent<tk2dButton>().enabled=true;
