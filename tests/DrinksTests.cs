@@ -318,7 +318,7 @@ public class DrinksTests : Host
 		Assert.Empty (Directory.GetFiles (work));
 
 		scene.capimage ();
-		Assert.Equal ("PNG", System.Text.Encoding.ASCII.GetString (File.ReadAllBytes (Path.Combine (Application.dataPath, "screen2.png")), 1, 3));
+		Assert.Equal ("PNG", System.Text.Encoding.ASCII.GetString (File.ReadAllBytes (Path.Combine (Application.persistentDataPath, "screen2.png")), 1, 3));
 		Assert.True (scene.fbbtn.activeSelf && scene.screenshotBtn.activeSelf && scene.finalSceneEatBtn.activeSelf && scene.replaybtn.activeSelf);
 		Assert.False (Handheld.activityIndicatorShown);
 		Engine.Frame ();

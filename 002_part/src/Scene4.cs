@@ -528,7 +528,7 @@ public class Scene4 : MonoBehaviour {
 
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedLarge);
         Handheld.StartActivityIndicator();
-        SaveScreenshot(Application.dataPath + "/screen2.png");
+        SaveScreenshot(Application.persistentDataPath + "/screen2.png");
     }
     public void SaveScreenshot(string filePath)
     {
@@ -545,9 +545,9 @@ public class Scene4 : MonoBehaviour {
         if (method == CaptureMethod.AppCapture_Synch)
         {
             // Store a temporary screenshot
-            string tempFilePath = System.Environment.GetEnvironmentVariable("TEMP") + "/DonutShop"+ tempFileCount + ".png";
+            string tempFilePath = Application.persistentDataPath + "/DonutShop"+ tempFileCount + ".png";
             tempFileCount++;
-            Application.CaptureScreenshot(tempFilePath);
+            Application.CaptureScreenshot(Path.GetFileName(tempFilePath));
             // Load it into WWW and wait until it's done
             WWW imgFile = new WWW("file://" + tempFilePath.Replace(Path.DirectorySeparatorChar.ToString(), "/"));
             Texture2D shot = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);

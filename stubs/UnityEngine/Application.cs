@@ -12,8 +12,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel;
-		// The game's own data folder: the one the program runs from.
-		public static string dataPath = Path.TrimEndingDirectorySeparator (AppContext.BaseDirectory);
 		public static string persistentDataPath = Path.Combine (Path.GetTempPath (), "game-persistent");
 
 		// At the end of the frame every object not kept by DontDestroyOnLoad goes.
