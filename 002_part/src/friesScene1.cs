@@ -80,6 +80,7 @@ cuttingCount++;
 			isCuttingEnabled=false;
 			GameObject.Find("Completion Sound").GetComponent<AudioSource>().Play();
 			addDrag(GameObject.Find("PotatoFromSack"));
+			GameObject.Find("PotatoFromSack").GetComponent<SpriteRenderer>().enabled=true;
 			showPointer(1);
 			removeDrag(GameObject.Find("knife"));
 

@@ -90,8 +90,7 @@ public class scene1Script : MonoBehaviour
 				
 				} else {
 					// The sprite name is built as prefix + count + ")", for example "carrotcut ("
-					// + 3 + ")" gives "carrotcut (3)". The coriander prefix has no "(" so it gets
-					// a stray ")".
+					// + 3 + ")" gives "carrotcut (3)".
 					StartCoroutine (enableKnife ());
 					ItemsToCut [arrItem].GetComponent<tk2dSprite> ().SetSprite (cuttingItemStr + CuttingCount + ")");
 				}
@@ -360,7 +359,7 @@ public class scene1Script : MonoBehaviour
 		}
 		if (no == 5) {
 			arrItem = 4;
-			cuttingItemStr = "coriander_";
+			cuttingItemStr = "coriandercut (";
 			TotalItemPieces = 2;
 		}
 		if (no == 6) {

@@ -122,7 +122,7 @@ public class scene2Script : MonoBehaviour {
 	void onAnimationCompleted (tk2dSpriteAnimator obj1, tk2dSpriteAnimationClip obj2)
 	{
 
-		StartCoroutine (updateNextTool (0f));
+		StartCoroutine (updateNextTool (0.2f));
 		StartCoroutine (bowlMaterials (GameObject.Find ("bowlItem" + count), 0.1f));
 	}
 

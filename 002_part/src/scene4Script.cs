@@ -108,7 +108,7 @@ public class scene4Script : MonoBehaviour {
 	/// shows its bowl layer.
 	/// </summary>
 	void onAnimationCompleted(tk2dSpriteAnimator obj1, tk2dSpriteAnimationClip obj2){
-				StartCoroutine (updateNextTool (0));
+				StartCoroutine (updateNextTool (0.2f));
 		StartCoroutine (bowlMaterials (GameObject.Find ("bowlItem" + count), 0.1f));
 
 	}

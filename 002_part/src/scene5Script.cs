@@ -16,6 +16,7 @@ public class scene5Script : MonoBehaviour {
 	string strName;
 	int TotalItemPieces=7,Temp=1,finalItem=10;
 	bool isCollide=true;
+	bool isCollideBeforeCard;
 	float value;
 	public GameObject[] selectedCheese;
 	public GameObject diag;
@@ -263,6 +264,7 @@ public class scene5Script : MonoBehaviour {
 
 	public void recipeBtn(int k){
 		thisAudio.Play ();
+		isCollideBeforeCard = isCollide;
 		isCollide = true;		
 		iTween.MoveTo(GameObject.Find("recipeCardMenu"), iTween.Hash("y", 0f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 0.3f));	
 
@@ -272,7 +274,7 @@ public class scene5Script : MonoBehaviour {
 	public void crossBtn(int k){
 		
 		thisAudio.Play ();
-		isCollide=false;
+		isCollide=isCollideBeforeCard;
 		iTween.MoveTo(GameObject.Find("recipeCardMenu"), iTween.Hash("y", -30f, "islocal", true, "easeType", iTween.EaseType.easeInCirc, "time", 0.1f));	
 	}
 	

@@ -9,6 +9,7 @@ public class scene6Script : MonoBehaviour {
 
 	private AudioSource thisAudio;
 	bool isCollide = true;
+	bool isCollideBeforeCard;
 	int TotalItemPieces = 7;
 	int Temp = 1;
 	public GameObject[] items;
@@ -280,7 +281,8 @@ public class scene6Script : MonoBehaviour {
 	public void recipeBtn(int k)
 	{
 		thisAudio.Play();
-		// Stops the drop check while the recipe card covers the scene; crossBtn turns it back on.
+		// Stops the drop check while the recipe card covers the scene; crossBtn puts it back as it was.
+		isCollideBeforeCard = isCollide;
 		isCollide = true;
 		iTween.MoveTo(GameObject.Find("recipeCardMenu"), iTween.Hash("y",0f,"islocal",true, "easeType", iTween.EaseType.easeInOutBounce, "time",0.3f));
 		
@@ -291,7 +293,7 @@ public class scene6Script : MonoBehaviour {
 	public void crossBtn(int k)
 	{
 		thisAudio.Play();
-		isCollide = false;
+		isCollide = isCollideBeforeCard;
 		iTween.MoveTo(GameObject.Find("recipeCardMenu"), iTween.Hash("y",-30f,"islocal",true, "easeType", iTween.EaseType.easeInCirc, "time",0.1f));
 		
 	}

@@ -62,8 +62,8 @@ public class sparkScript : MonoBehaviour {
 
 	void showColor(){
 		
-		// The integer overload of Random.Range excludes the upper bound, so this gives 0 to 7.
-		switch(Random.Range(0,8)){
+		// The integer overload of Random.Range excludes the upper bound, so this gives 1 to 8.
+		switch(Random.Range(1,9)){
 		case 1:
 			GetComponent<ParticleSystem>().startColor = Color.blue;
 			break;
