@@ -10,14 +10,14 @@ public class rotateCanon : MonoBehaviour
 
     public virtual void Update()
     {
-        Vector3 v = Camera.main.WorldToScreenPoint(transform.position);
-        Vector3 t = Input.mousePosition - v;
+        Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
+        Vector3 dir = Input.mousePosition - screenPos;
         // Atan2 gives radians in -π..π, so this yields degrees -180..180; cursor straight up-right
         // gives 45.
-        float num = Mathf.Atan2(t.y, t.x) * 180f / Mathf.PI;
+        float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
         // Rotating about forward (z) spins the cannon in the screen plane, replacing any earlier
         // rotation.
-        transform.rotation = Quaternion.AngleAxis(num, Vector3.forward);
+        transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
     }
 
     public virtual void Main()
