@@ -23,11 +23,11 @@ public class turkeysc1 : MonoBehaviour {
 	//繰り返し複製するリプロメソッド
 	void spawnTurkey(){
 		for (byte i = 0; i < 2; i++) {
-			GameObject apple = Instantiate (appleReference,new Vector3(Random.Range(-2.38f,2.38f),Random.Range(-0.15f,3.11f),10),Quaternion.identity)as GameObject;
+			GameObject turkey = Instantiate (appleReference,new Vector3(Random.Range(-2.38f,2.38f),Random.Range(-0.15f,3.11f),10),Quaternion.identity)as GameObject;
 			
 			// Impulse applies the force all at once, so a body of mass 1 starts moving upward at 4
 			// units per second.
-			apple.GetComponent<Rigidbody>().AddForce(throwForce,ForceMode.Impulse);
+			turkey.GetComponent<Rigidbody>().AddForce(throwForce,ForceMode.Impulse);
 		}
 	}
 }

@@ -45,9 +45,9 @@ public class waterShooter : MonoBehaviour {
 
 		// Releasing the mouse fires a drop at the shooter's position and rotation, pushed by
 		// throwSpeed in the drop's own axes.
-		GameObject B = (GameObject)Instantiate(ball, transform.position, transform.rotation);
-		B.GetComponent<Rigidbody>().AddTorque(transform.forward);
-		B.GetComponent<Rigidbody>().AddRelativeForce(throwSpeed, ForceMode.Impulse);
+		GameObject drop = (GameObject)Instantiate(ball, transform.position, transform.rotation);
+		drop.GetComponent<Rigidbody>().AddTorque(transform.forward);
+		drop.GetComponent<Rigidbody>().AddRelativeForce(throwSpeed, ForceMode.Impulse);
 
 	}
 }
