@@ -12,7 +12,7 @@ public class Drag : MonoBehaviour
 
 	private Vector3 screenPoint;
 	private Vector3 offset;
-	private int temp;
+	private int initialSortingOrder;
 	private bool isMain = false;
 
 	/// <summary>
@@ -40,7 +40,7 @@ public class Drag : MonoBehaviour
 		// The original sorting order is saved here so OnMouseUp can restore it after the drag
 		// lifts the object above others.
 		if (gameObject.GetComponent<MeshRenderer> () != null)
-			temp = gameObject.GetComponent<MeshRenderer> ().sortingOrder;
+			initialSortingOrder = gameObject.GetComponent<MeshRenderer> ().sortingOrder;
 		// With no custom items the object is drawn on top at 250; otherwise 19 keeps it below
 		// layers placed higher in the scene.
 		if (GameManager.Instance.Arrcount == 0) {
@@ -197,10 +197,10 @@ public class Drag : MonoBehaviour
 		// With no custom items the dragged object snaps back to where it was picked up; otherwise
 		// it stays where it was dropped.
 		if (GameManager.Instance.Arrcount == 0) {
-			transform.position = new Vector3 (initialPos.x, initialPos.y, initialPos.z);
+			transform.position = initialPos;
 		}
 		if (gameObject.GetComponent<MeshRenderer> () != null)
-			gameObject.GetComponent<MeshRenderer> ().sortingOrder = temp;
+			gameObject.GetComponent<MeshRenderer> ().sortingOrder = initialSortingOrder;
 
 		// Resumes any tweens on this object that OnMouseDown paused.
 		iTween.Resume (gameObject);
@@ -424,7 +424,7 @@ public class Drag : MonoBehaviour
 		else
 		{
 			
-			GameObject.Find ("Tool").GetComponent<tk2dSprite>().color= new Color (1f, 1f, 1f, 0f);;
+			GameObject.Find ("Tool").GetComponent<tk2dSprite>().color= new Color (1f, 1f, 1f, 0f);
 			GameObject.Find ("next").GetComponent<tk2dButton> ().enabled = true;
 			GameObject.Find ("next").GetComponent<SpriteRenderer> ().enabled = true;
 		}

@@ -362,7 +362,7 @@ public class washScene : MonoBehaviour {
 	}
 	void callPointer(Vector3 Pos){
 		GameObject.Find("Pointer").GetComponent<MeshRenderer>().enabled = true;
-		GameObject.Find("Pointer").transform.localPosition =  new Vector3(Pos.x,Pos.y,Pos.z);
+		GameObject.Find("Pointer").transform.localPosition =  Pos;
 	}
 
 	void alphadecrease(float value){
