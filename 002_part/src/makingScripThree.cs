@@ -11,7 +11,7 @@ public class makingScripThree : MonoBehaviour {
 	private int count = 0;
 	private bool isCollide=false;
 	public GameObject[] ItemsToCut;
-	private int CuttingCount = 0;
+	private int dipCount = 0;
 	private int pieceCount = 0;
 	private string cuttingItemStr="";
 	private bool isSpoonFilled =false;
@@ -58,12 +58,12 @@ public class makingScripThree : MonoBehaviour {
 	void Update () {
 
 
-		// isSpoonFilled gates the bowl check so one dip counts once; CuttingCount rises by one per
+		// isSpoonFilled gates the bowl check so one dip counts once; dipCount rises by one per
 		// dip.
 		if (isSpoonFilled==false) {
 			if (GameObject.Find ("Spoon").GetComponent<BoxCollider> ().bounds.Intersects (GameObject.Find ("rectBowl").GetComponent<BoxCollider> ().bounds)) {
 				isSpoonFilled = true;
-				CuttingCount++;
+				dipCount++;
 				GameObject.Find ("Spoon").GetComponent<tk2dSprite> ().SetSprite ("inbowl");
 				showPointer (16);
 			} 
@@ -184,7 +184,7 @@ public class makingScripThree : MonoBehaviour {
 		}
 		// Three dips fill the wrappers; on the third the bowl, plate and tools slide off screen
 		// and the machine slides in.
-		if (CuttingCount < 3) {
+		if (dipCount < 3) {
 			showPointer(15);
 			isSpoonFilled = false;
 			isSpoonOnPlate = false;
