@@ -17,14 +17,14 @@ public class makingScriptFour : MonoBehaviour {
 	private string cuttingItemStr="";
 	private bool isSpoonFilled =false;
 	public GameObject hands;
-	private bool flag1=false;
-	private bool flag2=true;
-	private bool flag3=true;
-	private bool flag4=true;
 	/// <summary>
 	/// flag1 to flag3 form a cycle; exactly one is false, and that is the fold step currently being
 	/// checked.
 	/// </summary>
+	private bool flag1=false;
+	private bool flag2=true;
+	private bool flag3=true;
+	private bool flag4=true;
 	int helpCount=0;
 	void Start(){
 		thisAudio = GetComponent<AudioSource>();
